@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+namespace EvReader
+{
+    public partial class ManPgPressReadBtn : Page
+    {
+        /// <summary>
+        /// The animation starts from a markup trigger on Loaded.
+        /// </summary>
+        public ManPgPressReadBtn()
+        {
+            InitializeComponent();
+        }
+    }
+}
