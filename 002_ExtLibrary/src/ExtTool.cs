@@ -11,7 +11,7 @@ namespace ExtLibrary
         /// <summary>
         /// Null and empty input both return an empty string, never null.
         /// </summary>
-        public static string UppercaseFirst(string s)
+        public static string UppercaseFirst(this string s)
         {
             // Check for empty string.  
             if (string.IsNullOrEmpty(s))

@@ -2,7 +2,6 @@ namespace EvReader.ViewModel.Preferences
 {
     using System.Windows;
     using System.Windows.Controls;
-    using EvReader.Controller.Preferences;
     using EvReader.Model.Preferences.Language;
 
     /// <summary>
