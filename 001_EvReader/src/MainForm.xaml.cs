@@ -47,6 +47,8 @@ namespace EvReader
         public MainForm()
         {
             InitializeComponent();
+            progressBarRead.Minimum = EventRecorder.BufferMinValue;
+            progressBarRead.Maximum = EventRecorder.BufferMaxValue;
 
             // settings first run
             if (Set.Default.FirstRun)
@@ -230,6 +232,7 @@ namespace EvReader
             if (Set.Default.UILanguage != lastlang)
             {
                 Window old = Application.Current.MainWindow;
+                Res.Culture = new System.Globalization.CultureInfo(Set.Default.UILanguage);
 
                 var form = new MainForm();
                 // MainWindow is switched before closing the old window so the application does not
