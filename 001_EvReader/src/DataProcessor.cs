@@ -134,9 +134,9 @@ namespace EvReader
                                     }
                                     break;
                                 }
-                                // The second layout puts its slashes at k-9 and k-5, with the year
-                                // ending just before k. The message resumes at k.
-                                if (lines[i][k - 5] == '/' && lines[i][k - 9] == '/' && lines[i][k - 14] == ':' &&
+                                // The second layout, "HH:MM:SS DD/MM/YYYY", puts its slashes at k-8
+                                // and k-5, with the year ending just before k. The message resumes at k.
+                                if (lines[i][k - 5] == '/' && lines[i][k - 8] == '/' && lines[i][k - 14] == ':' &&
                                     lines[i][k - 17] == ':')
                                 {
                                     contDateTime = true;
