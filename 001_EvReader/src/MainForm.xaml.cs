@@ -87,7 +87,9 @@ namespace EvReader
                 };
                 bgw.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs a)
                 {
-                    if ((bool)a.Result)
+                    if (a.Error != null)
+                        Logger.Warning("Checking for updates failed", a.Error);
+                    else if ((bool)a.Result)
                     {
                         Logger.Information("Updates found");
 

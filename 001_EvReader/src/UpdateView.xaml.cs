@@ -76,7 +76,11 @@ namespace EvReader
                 return;
             }
 
-            if ((bool)e.Result)
+            if (e.Error != null)
+            {
+                this.frame.Navigate(new ErrorPage(this));
+            }
+            else if ((bool)e.Result)
             {
                 this.frame.Navigate(new FoundUpdatesPage(this));
             }
