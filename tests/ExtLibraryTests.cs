@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Threading;
@@ -44,18 +45,35 @@ namespace EvReader.Tests
             var events = new List<NotifyCollectionChangedEventArgs>();
             collection.CollectionChanged += (s, e) => events.Add(e);
 
-            collection.AddRange(new[] { 4, 5 });
+            collection.AddRange(new[] { 4 });
             Assert.Single(events);
             Assert.Equal(NotifyCollectionChangedAction.Add, events[0].Action);
             Assert.Equal(3, events[0].NewStartingIndex);
-            Assert.Equal(new[] { 4, 5 }, events[0].NewItems);
+            Assert.Equal(new[] { 4 }, events[0].NewItems);
 
             collection.SilentAdd(6);
             Assert.Single(events);
-            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, collection);
+            Assert.Equal(new[] { 1, 2, 3, 4, 6 }, collection);
 
             collection.Refresh();
             Assert.Equal(2, events.Count);
+            Assert.Equal(NotifyCollectionChangedAction.Reset, events[1].Action);
+        }
+
+        [Fact]
+        public void AddRangeEnumeratesItsSourceOnceAndAnnouncesSeveralItemsAsAReset()
+        {
+            var collection = new ExtObservableCollection<int>();
+            var events = new List<NotifyCollectionChangedEventArgs>();
+            collection.CollectionChanged += (s, e) => events.Add(e);
+            int next = 0;
+
+            collection.AddRange(new[] { 0 }.Select(i => ++next));
+            ((IExtCollection)collection).AddRange(new[] { 5, 6 });
+
+            Assert.Equal(new[] { 1, 5, 6 }, collection);
+            Assert.Equal(new[] { 1 }, events[0].NewItems);
+            // A collection view throws on an Add event that carries more than one item.
             Assert.Equal(NotifyCollectionChangedAction.Reset, events[1].Action);
         }
     }
@@ -236,6 +254,20 @@ namespace EvReader.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void AsyncCheckOfAnUnreadableListReportsNoUpdates()
+        {
+            var updater = new ExtLibrary.Updater(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            CheckCompletedEventArgs result = null;
+            var done = new ManualResetEvent(false);
+            updater.CheckForUpdatesCompleted += (s, e) => { result = e; done.Set(); };
+
+            updater.CheckForUpdatesAsync();
+
+            Assert.True(done.WaitOne(10000));
+            Assert.False(result.Found);
         }
 
         [Fact]

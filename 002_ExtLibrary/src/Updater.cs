@@ -66,8 +66,8 @@ namespace ExtLibrary
 
             this.client.DownloadFileCompleted += (s, e) =>
             {
-                // Exits if the download has canceled
-                if (e.Cancelled)
+                // Exits if the download has canceled or failed, so no partial file is run
+                if (e.Cancelled || e.Error != null)
                 {
                     return;
                 }
@@ -89,7 +89,16 @@ namespace ExtLibrary
             // Queue checking operation in thread pool
             ThreadPool.QueueUserWorkItem(o =>
             {
-                bool newUpdates = CheckForUpdates();
+                // A list that can't be read counts as no updates; the failure goes to the log
+                bool newUpdates = false;
+                try
+                {
+                    newUpdates = CheckForUpdates();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Warning("Checking for updates failed", ex);
+                }
 
                 // Invoke the method which checks for updates has completed
                 if (CheckForUpdatesCompleted != null)

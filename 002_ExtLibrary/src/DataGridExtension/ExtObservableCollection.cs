@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Linq;
 
 namespace ExtLibrary.DataGridExtension
@@ -33,26 +34,30 @@ namespace ExtLibrary.DataGridExtension
         public ExtObservableCollection(List<T> list) : base(list) { }
 
         /// <summary>
-        /// Adds the range of items to a list. Invokes the CollectionChanged event with information about added items.
+        /// Adds the range of items to a list. Invokes the CollectionChanged event once: an Add for a single item, else a Reset.
         /// </summary>
         /// <param name="collection">The collection to add.</param>
         /// <exception cref="ArgumentNullException">collection</exception>
         public void AddRange(IEnumerable<T> collection)
         {
             if (collection == null) throw new ArgumentNullException("collection");
-            // The index is taken before adding, so the event reports where the new block starts.
-            // With 3 existing items plus 2 new ones, the index is 3.
+            // The index is taken before adding, so an Add event reports where the new item sits.
+            // With 3 existing items plus 1 new one, the index is 3.
             int index = Count;
-            foreach (var item in collection)
+            // collection is enumerated once, so the event reports exactly the items added.
+            List<T> newList = new List<T>(collection);
+            foreach (var item in newList)
             {
-                // Items.Add bypasses per-item notifications, leaving one Add event for the whole
+                // Items.Add bypasses per-item notifications, leaving one event for the whole
                 // range.
                 Items.Add(item);
             }
-            // collection is enumerated a second time here, so it must yield the same items both
-            // times.
-            List<T> newList = new List<T>(collection);
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, newList, index));
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+            // A collection view accepts one item per Add event, so any other range is a Reset.
+            OnCollectionChanged(newList.Count == 1
+                ? new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, newList, index)
+                : new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
         /// <summary>

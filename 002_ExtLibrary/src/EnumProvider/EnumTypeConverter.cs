@@ -58,9 +58,9 @@ namespace ExtLibrary.EnumProvider
             {
                 return name;
             } 
-            // Without a resource entry the plain member name is used. For a number with no named
-            // member, Enum.GetName returns null.
-            return Enum.GetName(EnumType, enumValue);
+            // Without a resource entry the plain member name is used, as the base converter gives
+            // it: names joined by commas for combined flags, the number where no member is named.
+            return enumValue.ToString();
         }
     }
 }
