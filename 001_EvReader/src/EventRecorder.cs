@@ -29,6 +29,10 @@ namespace EvReader
         private int centralNumber;
 
         private string buffer = String.Empty;
+        /// <summary>
+        /// Guards every change of buffer, which the serial port's thread appends to.
+        /// </summary>
+        private readonly object bufferLock = new object();
 
         private Boolean endOfData;
 
@@ -62,7 +66,10 @@ namespace EvReader
                         centralNumber = c;
                         // Trim removes the ID characters only from the ends of the buffer, so log
                         // data that follows is kept.
-                        buffer = buffer.Trim(CentralNumberList);
+                        lock (bufferLock)
+                        {
+                            buffer = buffer.Trim(CentralNumberList);
+                        }
                         return true;
                     }
                 }
@@ -72,7 +79,10 @@ namespace EvReader
                 if (buffer.IndexOf("RES800") != -1)
                 {
                     centralNumber = 5;
-                    buffer = String.Empty;
+                    lock (bufferLock)
+                    {
+                        buffer = String.Empty;
+                    }
                     return true;
                 }
             }
@@ -197,7 +207,10 @@ namespace EvReader
         {
             SerialPort receivedPort = port;
             String read = receivedPort.ReadExisting();
-            buffer += read;
+            lock (bufferLock)
+            {
+                buffer += read;
+            }
             if (read.IndexOf((char)3) != -1)
             {
                 this.endOfData = true;
@@ -230,8 +243,11 @@ namespace EvReader
             {
                 Thread.Sleep(1000);
             }
-            File.WriteAllText(DataFilePath, buffer.Trim(EndOfDataChar));
-            this.buffer = String.Empty;
+            lock (bufferLock)
+            {
+                File.WriteAllText(DataFilePath, buffer.Trim(EndOfDataChar));
+                this.buffer = String.Empty;
+            }
         }
     }
 }

@@ -158,15 +158,13 @@ namespace EvReader
 
             try
             {
-                // Extension comparison is case-sensitive, so ".CSV" falls to the default branch
-                // and copies the raw data file.
-                switch(fi.Extension)
+                // Extension comparison ignores case, so ".CSV" is exported as CSV too.
+                switch(fi.Extension.ToLowerInvariant())
                 {
-                    // File.Copy without overwrite throws if the target exists; the catch then
-                    // keeps the dialog open.
-                    case ".dat": File.Copy(EventRecorder.DataFilePath, saveDlg.FileName); break;
+                    // The dialog has already asked before an existing file is overwritten.
+                    case ".dat": File.Copy(EventRecorder.DataFilePath, saveDlg.FileName, true); break;
                     case ".csv": Tools.CSVFormat.Export(table, saveDlg.FileName, false); break;
-                    default: File.Copy(EventRecorder.DataFilePath, saveDlg.FileName); break;
+                    default: File.Copy(EventRecorder.DataFilePath, saveDlg.FileName, true); break;
                 }
 
                 Logger.Information("Data saved to file: " + saveDlg.FileName);

@@ -1,5 +1,6 @@
 namespace EvReader
 {
+    using System;
     using System.ComponentModel;
     using System.Threading;
     using System.Windows;
@@ -96,11 +97,12 @@ namespace EvReader
         public void ProceedDownload()
         {
             this.frame.Navigate(new DownloadUpdatesPage(this, updater));
+            updater.UpdateFailed += (s, e) => this.Dispatcher.BeginInvoke(new Action(() => this.frame.Navigate(new ErrorPage(this))));
             ThreadPool.QueueUserWorkItem(o =>
                 {
                     if (!updater.DownloadUpdates())
                     {
-                        this.frame.Navigate(new ErrorPage(this));
+                        this.Dispatcher.BeginInvoke(new Action(() => this.frame.Navigate(new ErrorPage(this))));
                     }
                 });
         }

@@ -127,6 +127,12 @@ namespace EvReader.Update
 
             try
             {
+                // A failed download leaves a partial file or none, so it is removed below, not run.
+                if (e.Error != null)
+                {
+                    throw e.Error;
+                }
+
                 var process = Process.Start(path, "/verysilent /norestart");
                 Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                 {
@@ -144,6 +150,11 @@ namespace EvReader.Update
                 }
 
                 Properties.Settings.Default.InstallerPath = null;
+
+                if (this.UpdateFailed != null)
+                {
+                    this.UpdateFailed(this, EventArgs.Empty);
+                }
             }
         }
 
@@ -162,6 +173,11 @@ namespace EvReader.Update
         /// PropertyChanged event.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Occurs, off the UI thread, when the download fails or the installer cannot be started.
+        /// </summary>
+        public event EventHandler UpdateFailed;
 
         /// <summary>
         /// Notifies client, that property changed.
