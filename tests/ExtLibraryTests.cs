@@ -229,6 +229,19 @@ namespace EvReader.Tests
 
     public class ExtUpdaterTests
     {
+        private static CheckCompletedEventArgs CheckAsync(string appsUrl)
+        {
+            var updater = new ExtLibrary.Updater(appsUrl);
+            CheckCompletedEventArgs result = null;
+            var done = new ManualResetEvent(false);
+            updater.CheckForUpdatesCompleted += (s, e) => { result = e; done.Set(); };
+
+            updater.CheckForUpdatesAsync();
+
+            Assert.True(done.WaitOne(10000));
+            return result;
+        }
+
         [Fact]
         public void AsyncCheckReportsANewerVersionOfTheEntryAssembly()
         {
@@ -239,14 +252,8 @@ namespace EvReader.Tests
                 "</version><url>http://localhost/setup.exe</url></app></apps>");
             try
             {
-                var updater = new ExtLibrary.Updater(path);
-                CheckCompletedEventArgs result = null;
-                var done = new ManualResetEvent(false);
-                updater.CheckForUpdatesCompleted += (s, e) => { result = e; done.Set(); };
+                CheckCompletedEventArgs result = CheckAsync(path);
 
-                updater.CheckForUpdatesAsync();
-
-                Assert.True(done.WaitOne(10000));
                 Assert.True(result.Found);
                 Assert.False(result.Cancelled);
             }
@@ -259,14 +266,8 @@ namespace EvReader.Tests
         [Fact]
         public void AsyncCheckOfAnUnreadableListReportsNoUpdates()
         {
-            var updater = new ExtLibrary.Updater(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-            CheckCompletedEventArgs result = null;
-            var done = new ManualResetEvent(false);
-            updater.CheckForUpdatesCompleted += (s, e) => { result = e; done.Set(); };
+            CheckCompletedEventArgs result = CheckAsync(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
 
-            updater.CheckForUpdatesAsync();
-
-            Assert.True(done.WaitOne(10000));
             Assert.False(result.Found);
         }
 
