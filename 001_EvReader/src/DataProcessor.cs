@@ -94,9 +94,8 @@ namespace EvReader
 			// An unknown panel number returns only the caption row.
 			switch (centralNumber)
             {
-                case 2: // FP200
-                    ProcessorBase processor = new FP2000Processor();
-                    dt = processor.Process(lines);
+                case 2: // FP2000
+                    dt = new FP2000Processor().Process(lines);
                     break;
                 case 4: // CSS
                     for (int i = 0; i < lines.Length; i++)
@@ -209,8 +208,7 @@ namespace EvReader
                     }
                     break;
                 case 6: // SMART
-                    ProcessorBase processorSMART = new SMARTProcessor();
-                    dt = processorSMART.Process(lines);
+                    dt = new SMARTProcessor().Process(lines);
                     break;
             }
             return dt;

@@ -205,13 +205,12 @@ namespace EvReader
         /// </summary>
         private void portDataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            SerialPort receivedPort = port;
-            String read = receivedPort.ReadExisting();
+            String read = port.ReadExisting();
             lock (bufferLock)
             {
                 buffer += read;
             }
-            if (read.IndexOf((char)3) != -1)
+            if (read.IndexOf(EndOfDataChar) != -1)
             {
                 this.endOfData = true;
             }

@@ -30,7 +30,7 @@ namespace EvReader
         /// One recorder instance is shared by the read thread, the progress thread and the UI
         /// thread (cancel flag).
         /// </summary>
-        private EventRecorder evntRecorder = new EventRecorder();
+        private EventRecorder eventRecorder = new EventRecorder();
         private System.Windows.Forms.SaveFileDialog saveDlg;
         private System.Data.DataTable table = new System.Data.DataTable();
         /// <summary>
@@ -283,18 +283,16 @@ namespace EvReader
                 new Action<string>(SetStatus), status);
         }
 
-        private delegate void tempDelegate();
-
         private void SetBtnReadContent(string content)
         {
             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal,
-                new tempDelegate(delegate()
+                new Action(delegate()
                     { this.btnRead.Content = content; }));
         }
         private void SetProgressReadValue(int value)
         {
             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal,
-                new tempDelegate(delegate()
+                new Action(delegate()
                     { this.progressBarRead.Value = value; }));
         }
         /// <summary>
@@ -304,14 +302,14 @@ namespace EvReader
         {
             int value = 0;
             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal,
-                new tempDelegate(delegate()
+                new Action(delegate()
                     { value = (int)this.progressBarRead.Value; }));
             return value;
         }
         private void SetBtnReadEnabled(bool value)
         {
             this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal,
-                new tempDelegate(delegate()
+                new Action(delegate()
                     { this.btnRead.IsEnabled = value; }));
         }
 
@@ -329,19 +327,19 @@ namespace EvReader
             Logger.Information("Connect procedure started");
             // A cancel requested during connecting is seen after Connect returns, so reception is
             // skipped but the device is still disconnected.
-            if(evntRecorder.Connect(0))
+            if(eventRecorder.Connect(0))
             { 
-                if(!evntRecorder.CancelReceivingData)
+                if(!eventRecorder.CancelReceivingData)
                 { 
                     SetStatusTrd(Res.LblStatusTextRead);
-                    evntRecorder.ReceiveData();
+                    eventRecorder.ReceiveData();
                 }
 
                 Logger.Information("Disconnecting from device");
 
-                evntRecorder.Disconnect();
+                eventRecorder.Disconnect();
 
-                if(!evntRecorder.CancelReceivingData)
+                if(!eventRecorder.CancelReceivingData)
                 {
                     SetProgressReadValue(EventRecorder.BufferMaxValue);
                     // Read button stays disabled while processing, since cancel no longer has an
@@ -351,7 +349,7 @@ namespace EvReader
 
                     table = DataProcessor.ProcessToTable(
                         EventRecorder.DataFilePath,
-                        evntRecorder.GetCentralNumber());
+                        eventRecorder.GetCentralNumber());
 
                     // Set before the save dialog so that cancelling it leaves the data marked
                     // unsaved for OnClosing.
@@ -400,7 +398,7 @@ namespace EvReader
             // finishes.
             while(trdReadData != null && trdReadData.IsAlive)
             {
-                int value = evntRecorder.GetBufferLength();
+                int value = eventRecorder.GetBufferLength();
 
                 // Only moves the bar forward, so a smaller reading never makes it go back.
                 if (value > GetProgressReadValue())
@@ -427,7 +425,7 @@ namespace EvReader
 
                     // Cancellation is cooperative: the recorder and ReadData check this flag and
                     // the thread is never aborted.
-                    evntRecorder.CancelReceivingData = true;
+                    eventRecorder.CancelReceivingData = true;
                 }
             }
             else

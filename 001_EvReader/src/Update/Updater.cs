@@ -133,7 +133,7 @@ namespace EvReader.Update
                     throw e.Error;
                 }
 
-                var process = Process.Start(path, "/verysilent /norestart");
+                Process.Start(path, "/verysilent /norestart");
                 Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                 {
                    Application.Current.Shutdown(); 
