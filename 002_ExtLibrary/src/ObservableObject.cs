@@ -41,8 +41,7 @@ namespace ExtLibrary
             if (handler != null)
             {
             	// A null or empty propertyName tells WPF bindings that all properties changed.
-            	var e = new PropertyChangedEventArgs(propertyName);
-                handler(this, e);
+                handler(this, new PropertyChangedEventArgs(propertyName));
             }
         }
     }

@@ -12,12 +12,12 @@ using System.Windows;
 namespace ExtLibrary
 {
     // Represent a tuple which is a composite of a version and url
-    class UpdateInfo<TVersion, TUrl> { public TVersion Version { get; private set; } public TUrl Url { get; private set; } public UpdateInfo(TVersion first, TUrl second) { this.Version = first; this.Url = second; } }
+    class UpdateInfo<TVersion, TUrl> { public TVersion Version { get; private set; } public TUrl Url { get; private set; } public UpdateInfo(TVersion version, TUrl url) { this.Version = version; this.Url = url; } }
 
 
 
     /// <summary>
-    /// Represents a updating librariy
+    /// Represents an updating library
     /// </summary>
     public class Updater
     {
@@ -174,7 +174,7 @@ namespace ExtLibrary
 
 
         /// <summary>
-        /// Synchronous downloadning of the new updates
+        /// Synchronous downloading of the new updates
         /// </summary>
         private void DownloadUpdates()
         {

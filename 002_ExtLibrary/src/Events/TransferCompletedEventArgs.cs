@@ -6,7 +6,7 @@ namespace ExtLibrary.Events
     public class TransferCompletedEventArgs : RunWorkerCompletedEventArgs
     {
         private readonly byte[] result;
-        public byte[] Result
+        public new byte[] Result
         {
             get
             {

@@ -81,12 +81,12 @@ namespace ExtLibrary.Localization
                 // Check if the target is a DependencyProperty
                 if (provideValueTarget.TargetProperty is DependencyProperty)
                 {
-                    this.targetProperty = provideValueTarget.TargetProperty as DependencyProperty;
+                    this.targetProperty = provideValueTarget.TargetProperty;
 
                     // Check if the target object is DependencyObject
                     if (provideValueTarget.TargetObject is DependencyObject)
                     {
-                        var newTarget = new WeakReference(provideValueTarget.TargetObject as DependencyObject);
+                        var newTarget = new WeakReference(provideValueTarget.TargetObject);
 
                         if (this.targetObjects != null)
                         {
@@ -109,8 +109,8 @@ namespace ExtLibrary.Localization
                 // Otherwise is not a DependencyProperty (e.g. a PropertyInfo for a MVVM like model)
                 else if (provideValueTarget.TargetProperty is PropertyInfo)
                 {
-                    this.targetProperty = provideValueTarget.TargetProperty as PropertyInfo;
-                    this.targetObject = new WeakReference(provideValueTarget.TargetObject as object);
+                    this.targetProperty = provideValueTarget.TargetProperty;
+                    this.targetObject = new WeakReference(provideValueTarget.TargetObject);
                     LocalizationManager.AddLocalization(this);
                 }
             }

@@ -18,7 +18,7 @@ namespace ExtLibrary.SettingBinding
         private void Initialize()
         {
             this.Source = SettingsManager.Settings;
-            this.ValidationRules.Add(new SettingBinding.NullValidator());
+            this.ValidationRules.Add(new NullValidator());
         }
     }
 }
